@@ -1112,7 +1112,7 @@ namespace stg_unite
 
                 //キャプチャ・ユナイト中の敵が撃った弾は、
                 //通常の敵を攻撃する
-                if(en敵[es弾[i].GetEnNum()].GetID() == es弾[i].GetEnID() && en敵[es弾[i].GetEnNum()].GetState() != IＥ状態＿通常) {
+                if(es弾[i].GetValidFlag() == 1 && en敵[es弾[i].GetEnNum()].GetID() == es弾[i].GetEnID() && en敵[es弾[i].GetEnNum()].GetState() != IＥ状態＿通常) {
 
                     //トータルを保存
                     iループ用Ｍａｘ２ = i敵使用数;
@@ -1139,7 +1139,7 @@ namespace stg_unite
                         }
                     }
                 } else {
-                    if(bＰ無敵フラグ == false) {
+                    if(bＰ無敵フラグ == false && es弾[i].GetValidFlag() == 1) {
                         // A bullet that hits the player is removed by HitCheck through the ref
                         // counter, so it cannot also hit a captured enemy in the same frame.
                         if(es弾[i].HitCheck(dＰＸ, dＰＹ, IＰ実半径, ref iＥ弾使用数)) {

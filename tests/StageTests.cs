@@ -108,7 +108,8 @@ namespace stg_unite.Tests
         public void CapturedEnemyUnitesInItsCellAbsorbsBulletsAndFreesTheCellWhenDestroyed()
         {
             Playing(0);
-            int n = GAME.EnemyAdd(300, 300, 0);
+            GAME.bロールフラグ = false;
+            int n = GAME.EnemyAdd(300, 300, 2);
             Act(Tap(C), Hold(150));
             ENEMY ally = GAME.en敵[n];
             Assert.Equal(GAME.IＥ状態＿ユナイト, ally.GetState());
@@ -117,14 +118,24 @@ namespace stg_unite.Tests
             Assert.Equal(300 + GAME.cpキャプチャ[0].iＸ * 64, ally.GetX());
             Assert.Equal(550 + GAME.cpキャプチャ[0].iＹ * 64, ally.GetY());
 
-            // An enemy bullet on the ally is absorbed and hurts it; the second one destroys it.
-            for (int i = 0; i < 2; i++) {
-                ESHOT bullet = GAME.es弾.First(b => b.GetValidFlag() == 0);
-                bullet.Init(ally.GetX(), ally.GetY(), 0, 0, 0, 1000, GAME.en敵.Length - 1, -1);
+            // An enemy bullet on the ally is absorbed and hurts it once: gone, it hits no more
+            // when the ally's invincibility ends.
+            Func<ESHOT> shoot = () => {
+                ESHOT b = GAME.es弾.First(e => e.GetValidFlag() == 0);
+                b.Init(ally.GetX(), ally.GetY(), 0, 0, 0, 1000, GAME.en敵.Length - 1, -1);
                 GAME.iＥ弾使用数++;
-                Act(Hold(1));
-                Assert.Equal(0, bullet.GetValidFlag());
-                Assert.Equal(i == 0 ? 10 : 0, ally.GetHP());
+                return b;
+            };
+            ESHOT bullet = shoot();
+            Act(Hold(1));
+            Assert.Equal(0, bullet.GetValidFlag());
+            int hp = GAME.etＥタイプ[2].iＨＰ - GAME.ebtＥ弾タイプ[0].i攻撃力;
+            Assert.Equal(hp, ally.GetHP());
+            Act(Hold(GAME.IＥ最大無敵カウンタ + 1));
+            Assert.Equal(hp, ally.GetHP());
+
+            for (int i = 0; i < 20 && ally.GetValidFlag() == 1; i++) {
+                shoot();
                 Act(Hold(GAME.IＥ最大無敵カウンタ + 1));
             }
             Assert.Equal(0, ally.GetValidFlag());
