@@ -67,7 +67,7 @@ namespace DxLibDLL
         public static int DxLib_Init()
         {
             try {
-                window = new Form { Text = title, ClientSize = new Size(width, height), KeyPreview = true,
+                window = new Form { Text = title, ClientSize = new Size(width, height), KeyPreview = true, BackColor = Color.Black,
                                     FormBorderStyle = FormBorderStyle.FixedSingle, MaximizeBox = false };
                 window.KeyDown += (s, e) => held.Add(e.KeyCode);
                 window.KeyUp += (s, e) => held.Remove(e.KeyCode);
@@ -133,8 +133,16 @@ namespace DxLibDLL
 
         public static int WaitTimer(int milliseconds)
         {
-            if (fed) clock += milliseconds;
-            else Thread.Sleep(milliseconds);
+            if (fed) {
+                clock += milliseconds;
+                return 0;
+            }
+            // The window's messages are pumped meanwhile, so it still paints.
+            int start = Environment.TickCount;
+            while (Environment.TickCount - start < milliseconds) {
+                if (window != null) Application.DoEvents();
+                Thread.Sleep(1);
+            }
             return 0;
         }
 
