@@ -63,11 +63,11 @@ namespace stg_unite.Tests
             try {
                 kc.Reset();
                 Set("i入力", 0);
-                // Row 0 takes the down press as no key; row 1 (ショット) takes S (button 5); 戻る saves.
+                // Row 1 (ショット) takes S (button 5); the down presses that reach each row are
+                // refused there; 戻る saves.
                 int[][] frames = { Tap(DOWN), Tap(S), Tap(DOWN), Tap(DOWN), Tap(DOWN), Tap(DOWN), Tap(DOWN), Tap(DOWN), Tap(Z) };
                 Assert.Equal(0, Run("KeyConfigMain", frames));
-                Assert.Equal(Z, kc.iキー[0]);
-                Assert.Equal(5, kc.GetButtonNo(1));
+                Assert.Equal(new[] { 1, 5, 2, 3, 4, 10 }, new[] { 0, 1, 2, 3, 4, 5 }.Select(kc.GetButtonNo));
 
                 KEYCONFIG next = new KEYCONFIG();
                 Assert.Equal(0, next.init());

@@ -269,9 +269,18 @@ namespace stg_unite.Tests
             GAME.seＳＥ.Play();
             Assert.Equal(starts + 1, DX.GetSoundState(select).Starts);
 
+            // Each weapon plays its own sound once, the laser's two beams included.
+            Playing(1);
+            int[] keys = { Z, X, C };
+            for (int w = 0; w < 3; w++) {
+                DX.SoundState shot = DX.GetSoundState(Field<int[]>(GAME.seＳＥ, "iＳＥＳＨ")[GAME.IＳＥ＿Ｐ弾[w]]);
+                starts = shot.Starts;
+                Act(Tap(keys[w]));
+                Assert.Equal(starts + 1, shot.Starts);
+            }
+
             DX.SoundState music = DX.GetSoundState(Field<int[]>(GAME.bgmＢＧＭ, "iＢＧＭＳＨ")[GAME.IＢＧＭ＿ステージ１]);
             starts = music.Starts;
-            Stage(1);
             Act(Hold(5));
             Assert.Equal(starts + 1, music.Starts);
             Assert.Equal(DX.DX_PLAYTYPE_LOOP, music.PlayType);
