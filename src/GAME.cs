@@ -1064,7 +1064,7 @@ namespace stg_unite
                         if(ps弾[j].GetValidFlag() == 1) {
                             iループ用現在値２++;
                         }
-                        if(en敵[i].GetState() == IＥ状態＿通常 && ps弾[j].HitCheck(en敵[i].GetX(), en敵[i].GetY(), etＥタイプ[en敵[i].GetMyType()].i実ＨサイズＸ, etＥタイプ[en敵[i].GetMyType()].i実ＨサイズＹ, etＥタイプ[en敵[i].GetMyType()].i実半径)) {
+                        if(en敵[i].GetValidFlag() == 1 && en敵[i].GetState() == IＥ状態＿通常 && ps弾[j].HitCheck(en敵[i].GetX(), en敵[i].GetY(), etＥタイプ[en敵[i].GetMyType()].i実ＨサイズＸ, etＥタイプ[en敵[i].GetMyType()].i実ＨサイズＹ, etＥタイプ[en敵[i].GetMyType()].i実半径)) {
                             en敵[i].Damage(pbtＰ弾タイプ[ps弾[j].GetMyType()].i攻撃力, ref i敵使用数);
                             if(ps弾[j].GetMyType() == IＰ弾＿キャプチャ) en敵[i].CapturedCheck();
                         }
@@ -1131,6 +1131,7 @@ namespace stg_unite
                             // power, truncated by the int cast. For example power 10 gives 4.
                             en敵[j].Damage((int)(ebtＥ弾タイプ[es弾[i].GetMyType()].i攻撃力 * Dキャプチャ攻撃減少率), ref i敵使用数);
                             es弾[i].Delete(ref iＥ弾使用数);
+                            break;
                         }
 
                         //抜ける
@@ -1158,6 +1159,7 @@ namespace stg_unite
                                 if(en敵[j].GetState() != IＥ状態＿通常 && en敵[j].HitCheck(es弾[i].GetX(), es弾[i].GetY(), ebtＥ弾タイプ[es弾[i].GetMyType()].i実半径)) {
                                     en敵[j].Damage(ebtＥ弾タイプ[es弾[i].GetMyType()].i攻撃力, ref i敵使用数);
                                     es弾[i].Delete(ref iＥ弾使用数);
+                                    break;
                                 }
 
                                 //抜ける
@@ -1324,7 +1326,8 @@ namespace stg_unite
                     Enemy番号 = EnemyAdd(rlロール[iロールＩＤＸ].iＸ, rlロール[iロールＩＤＸ].iＹ, rlロール[iロールＩＤＸ].iタイプ);
 
                     //出す敵がボスならフラグにしとく
-                    if(rlロール[iロールＩＤＸ].sイベント.IndexOf("ボス") != -1) {
+                    // A boss that finds no free slot is not added, like any other enemy.
+                    if(rlロール[iロールＩＤＸ].sイベント.IndexOf("ボス") != -1 && Enemy番号 < IＥ最大数) {
                         bボス戦フラグ = true;
                         iボス番号 = Enemy番号;
                     }
@@ -1605,7 +1608,7 @@ namespace stg_unite
                 if(en敵[i].GetValidFlag() == 1) {
                     iループ用現在値++;
                 }
-                if(en敵[i].GetState() == IＥ状態＿通常) {
+                if(en敵[i].GetValidFlag() == 1 && en敵[i].GetState() == IＥ状態＿通常) {
                     d距離 = System.Math.Pow(wd基準Ｘ - en敵[i].GetX(),2) + System.Math.Pow(wd基準Ｙ - en敵[i].GetY(),2);
 
                     // The squared distance is compared, which avoids a square root and gives the

@@ -140,6 +140,23 @@ namespace stg_unite.Tests
             }
             Assert.Equal(0, ally.GetValidFlag());
             Assert.Equal(0, GAME.cpキャプチャ[0].i使用中フラグ);
+
+            // Homing shots aim at the farthest live enemy, not at a freed slot before it.
+            int gone = GAME.EnemyAdd(0, 0, 2);
+            GAME.EnemyAdd(300, 400, 2);
+            int used = Get<int>("i敵使用数");
+            GAME.en敵[gone].Delete(ref used);
+            Set("i敵使用数", used);
+            Assert.Equal(Math.PI / 2, GAME.SerchEAngle(300, 100), 6);
+
+            // An enemy shot down in the frame a capture shot reaches it is not captured.
+            Playing(1);
+            GAME.bロールフラグ = false;
+            SetField(GAME.en敵[GAME.EnemyAdd(300, 500, 0)], "iＨＰ", 1);
+            Act(Tap(Z | C));
+            Assert.Equal(1, GAME.iＰ撃破数);
+            Assert.Equal(0, GAME.iＰキャプチャ数);
+            Assert.Equal(0, GAME.cpキャプチャ[0].i使用中フラグ);
         }
 
         [Fact]
@@ -202,9 +219,20 @@ namespace stg_unite.Tests
             Playing(0);
             Array roll = Roll();
             int k = Enumerable.Range(0, roll.Length).First(i => Field<string>(roll.GetValue(i), "sイベント") == "ボス");
-            Set("iロールＩＤＸ", k);
-            Set("i時間", Field<int>(roll.GetValue(k), "i秒"));
-            GAME.i時間カウンタ = Field<int>(roll.GetValue(k), "iカウント");
+            Action toBoss = () => {
+                Set("iロールＩＤＸ", k);
+                Set("i時間", Field<int>(roll.GetValue(k), "i秒"));
+                GAME.i時間カウンタ = Field<int>(roll.GetValue(k), "iカウント");
+            };
+
+            // With every enemy slot taken the boss is not added, as any other enemy, and play goes on.
+            while (GAME.EnemyAdd(300, 100, 9) < GAME.en敵.Length) { }
+            toBoss();
+            Assert.Equal(-1, Act(Hold(2)));
+            Assert.False(GAME.bボス戦フラグ);
+
+            Playing(0);
+            toBoss();
             Act(Hold(1));
             Assert.True(GAME.bボス戦フラグ);
             ENEMY boss = GAME.en敵[GAME.iボス番号];
