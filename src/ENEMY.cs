@@ -121,7 +121,7 @@ namespace stg_unite
 			i無敵カウンタ = 0;
 			b爆発中フラグ = false;
 			i爆発カウンタ = 0;
-			i状態 = 0;
+			i状態 = GAME.IＥ状態＿通常;
 
 			d初期角度 = 0;
 
@@ -189,7 +189,7 @@ namespace stg_unite
 				}
 				else
 				{
-					if ( i状態 == 0 ) // 戦闘
+					if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘
 					{
 						MovePattern( false, dＰＸ, dＰＹ );
 
@@ -209,7 +209,7 @@ namespace stg_unite
 								do
 								{
 									i移動タイプＩＤＸ++;
-									if ( i移動タイプＩＤＸ >= 3 )
+									if ( i移動タイプＩＤＸ >= GAME.IＥ移動保持最大数 )
 									{
 										i移動タイプＩＤＸ = 0;
 									}
@@ -228,23 +228,23 @@ namespace stg_unite
 
 						// The 50px margin lets an enemy spawn above the field and leave it fully
 						// before its slot is freed.
-						if ( dＸ + GAME.etＥタイプ[iタイプ].iＨサイズＸ < -50 || dＸ - GAME.etＥタイプ[iタイプ].iＨサイズＸ > 650
-							|| dＹ + GAME.etＥタイプ[iタイプ].iＨサイズＹ < -50 || dＹ - GAME.etＥタイプ[iタイプ].iＨサイズＹ > 650 )
+						if ( dＸ + GAME.etＥタイプ[iタイプ].iＨサイズＸ < -GAME.I消去余裕幅 || dＸ - GAME.etＥタイプ[iタイプ].iＨサイズＸ > GAME.I画面幅 + GAME.I消去余裕幅
+							|| dＹ + GAME.etＥタイプ[iタイプ].iＨサイズＹ < -GAME.I消去余裕幅 || dＹ - GAME.etＥタイプ[iタイプ].iＨサイズＹ > GAME.I画面高 + GAME.I消去余裕幅 )
 						{
 							i使用中フラグ = 0; // 未使用にする
 							i使用数 = i使用数 - 1;
 						}
 					}
-					else if ( i状態 == 1 )
+					else if ( i状態 == GAME.IＥ状態＿キャプチャ )
 					{
 						// State 1 means captured: the enemy homes on the player. Touching the
 						// player, even with a 1px radius, moves it to state 2 and it joins the
 						// formation.
 						CaptureMove( dＰＸ, dＰＹ );
 
-						if ( HitCheck( dＰＸ, dＰＹ, 1 ) == true )
+						if ( HitCheck( dＰＸ, dＰＹ, GAME.IＰ実半径 ) == true )
 						{
-							i状態 = 2;
+							i状態 = GAME.IＥ状態＿ユナイト;
 							GAME.PopAdd( (int)dＸ, (int)dＹ, "Unite!!", DX.GetColor( 0, 255, 255 ) );
 						}
 					}
@@ -252,8 +252,8 @@ namespace stg_unite
 					{
 						// In state 2 the enemy is pinned to the player on a 64px grid. For
 						// example, cell (-1, 1) sits 64 left of and 64 below the player.
-						dＸ = dＰＸ + GAME.cpキャプチャ[iキャプチャ番号].iＸ * 64;
-						dＹ = dＰＹ + GAME.cpキャプチャ[iキャプチャ番号].iＹ * 64;
+						dＸ = dＰＸ + GAME.cpキャプチャ[iキャプチャ番号].iＸ * GAME.IＰＴサイズ;
+						dＹ = dＰＹ + GAME.cpキャプチャ[iキャプチャ番号].iＹ * GAME.IＰＴサイズ;
 					}
 
 					// Invincibility after a hit lasts 10 frames.
@@ -261,7 +261,7 @@ namespace stg_unite
 					{
 						i無敵カウンタ++;
 
-						if ( i無敵カウンタ >= 10 )
+						if ( i無敵カウンタ >= GAME.IＥ最大無敵カウンタ )
 						{
 							i無敵カウンタ = 0;
 							b無敵フラグ = false;
@@ -313,7 +313,7 @@ namespace stg_unite
 			}
 			else
 			{
-				if ( dＹ > 600 - GAME.etＥタイプ[iタイプ].iＨサイズＹ )
+				if ( dＹ > GAME.I画面高 - GAME.etＥタイプ[iタイプ].iＨサイズＹ )
 				{
 					d速度Ｙ = -d速度;
 				}
@@ -405,7 +405,7 @@ namespace stg_unite
 						d速度Ｘ = d速度;
 					}
 
-					if ( dＸ > 600 - GAME.etＥタイプ[iタイプ].iＨサイズＸ )
+					if ( dＸ > GAME.I画面幅 - GAME.etＥタイプ[iタイプ].iＨサイズＸ )
 					{
 						d速度Ｘ = -d速度;
 					}
@@ -563,7 +563,7 @@ namespace stg_unite
 		{
 			// A captured enemy that is still flying in (state 1) does not fire. A joined enemy
 			// fires at enemies instead of at the player.
-			if ( i使用中フラグ == 1 && b爆発中フラグ == false && i状態 != 1 )
+			if ( i使用中フラグ == 1 && b爆発中フラグ == false && i状態 != GAME.IＥ状態＿キャプチャ )
 			{
 				switch ( i弾幕タイプ )
 				{
@@ -591,7 +591,7 @@ namespace stg_unite
 						do
 						{
 							i弾幕タイプＩＤＸ++;
-							if ( i弾幕タイプＩＤＸ >= 3 )
+							if ( i弾幕タイプＩＤＸ >= GAME.IＥ弾幕保持最大数 )
 							{
 								i弾幕タイプＩＤＸ = 0;
 							}
@@ -613,7 +613,7 @@ namespace stg_unite
 
 			// The bullet pool is scanned linearly over 1000 slots. When it is full, the bullet is
 			// silently dropped.
-			for ( i = 0; i < 1000; i++ )
+			for ( i = 0; i < GAME.IＥ弾最大数; i++ )
 			{
 				if ( GAME.es弾[i].GetValidFlag() == 0 )
 				{
@@ -621,7 +621,7 @@ namespace stg_unite
 				}
 			}
 
-			if ( i < 1000 )
+			if ( i < GAME.IＥ弾最大数 )
 			{
 				GAME.es弾[i].Init( wdＸ, wdＹ, wd角度, wd速度, wi弾番号, GAME.estＥ弾幕タイプ[i弾幕タイプ].i最低保持カウンタ, i番号, iＩＤ );
 				GAME.iＥ弾使用数++;
@@ -657,7 +657,7 @@ namespace stg_unite
 			// Single-shot patterns fire once per cycle, on its last frame.
 			if ( i弾幕カウンタ == (GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ - 1) )
 			{
-				if ( i状態 == 0 ) // 戦闘中
+				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
 					d = Math.PI / 2;
 				}
@@ -675,7 +675,7 @@ namespace stg_unite
 
 			if ( i弾幕カウンタ == (GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ - 1) )
 			{
-				if ( i状態 == 0 ) // 戦闘中
+				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
 					d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
@@ -695,7 +695,7 @@ namespace stg_unite
 
 			if ( i弾幕カウンタ == (GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ - 1) )
 			{
-				if ( i状態 == 0 ) // 戦闘中
+				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
 					d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
@@ -718,7 +718,7 @@ namespace stg_unite
 			
 			if ( i弾幕カウンタ == (GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ - 1) )
 			{
-				if ( i状態 == 0 ) // 戦闘中
+				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
 					d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
@@ -746,7 +746,7 @@ namespace stg_unite
 			// further than the last, so the spray sweeps round.
 			if ( i弾幕カウンタ % 3 == 0&i弾幕カウンタ < 72 )
 			{
-				if ( i状態 == 0 ) // 戦闘中
+				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
 					d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
@@ -768,7 +768,7 @@ namespace stg_unite
 			{
 				if ( i弾幕カウンタ >= 0 && i弾幕カウンタ <= 60 )
 				{
-					if ( i状態 == 0 ) // 戦闘中
+					if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 					{
 						d = Math.PI / 2;
 					}
@@ -779,7 +779,7 @@ namespace stg_unite
 				}
 				else
 				{
-					if ( i状態 == 0 ) // 戦闘中
+					if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 					{
 						d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 					}
@@ -955,7 +955,7 @@ namespace stg_unite
 						
 						// A captured or joined enemy also releases its formation slot when
 						// destroyed.
-						if ( i状態 != 0 )
+						if ( i状態 != GAME.IＥ状態＿通常 )
 						{
 							GAME.CaptureDelete( iキャプチャ番号 );
 						}
@@ -967,7 +967,7 @@ namespace stg_unite
 				// Invincibility and the hit sound are applied even on the killing hit.
 				b無敵フラグ = true;
 				i無敵カウンタ = 0;
-				GAME.seＳＥ.FlagOn( 8 );
+				GAME.seＳＥ.FlagOn( GAME.IＳＥ＿Ｅダメージ );
 			}
 		}
 
@@ -980,7 +980,7 @@ namespace stg_unite
 				// Capture succeeds outright on difficulty 0, at 40 HP or less, or at half HP or
 				// less. Otherwise it is random with integer math. At 75 of 100 HP, GetRand(100)
 				// must be 74 or more, which is 27 of 101 outcomes.
-				if ( i状態 == 0 && ( GAME.i難易度 == 0 || iＨＰ <= 40 || iＨＰ <= GAME.etＥタイプ[iタイプ].iＨＰ / 2 || 
+				if ( i状態 == GAME.IＥ状態＿通常 && ( GAME.i難易度 == 0 || iＨＰ <= GAME.Iキャプチャ可能ＨＰ || iＨＰ <= GAME.etＥタイプ[iタイプ].iＨＰ / 2 || 
 					DX.GetRand( 100 ) >= 100 * iＨＰ / GAME.etＥタイプ[iタイプ].iＨＰ - 1 ) )
 				{
 
@@ -994,7 +994,7 @@ namespace stg_unite
 						GAME.EnergyCharge( GAME.etＥタイプ[iタイプ].iＨＰ );
 
 						iキャプチャ番号 = i;
-						i状態 = 1;
+						i状態 = GAME.IＥ状態＿キャプチャ;
 						GAME.iＰキャプチャ数++;
 						GAME.PopAdd( (int)dＸ, (int)dＹ, "Capture!!", DX.GetColor( 255, 127, 0 ) );
 					}
@@ -1041,7 +1041,7 @@ namespace stg_unite
 					DX.SetDrawBlendMode( DX.DX_BLENDMODE_NOBLEND, 0 );
 				}
 				
-				if ( i状態 == 1 )
+				if ( i状態 == GAME.IＥ状態＿キャプチャ )
 				{
 					DX.DrawString( (int)dＸ - 40, (int)dＹ - 5, "Captured", DX.GetColor( 255, 255, 0 ) );
 				}

@@ -49,8 +49,8 @@ namespace stg_unite
 
 				//最低保持カウンタを超えて、画面外に弾がいったらターミネイト
 				if(	iカウンタ > i最低保持カウンタ && (
-					dＸ + GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＸ < -50 || dＸ - GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＸ > 650 ||
-					dＹ + GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＹ < -50 || dＹ - GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＹ > 650))
+					dＸ + GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＸ < -GAME.I消去余裕幅 || dＸ - GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＸ > GAME.I画面幅 + GAME.I消去余裕幅 ||
+					dＹ + GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＹ < -GAME.I消去余裕幅 || dＹ - GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＹ > GAME.I画面高 + GAME.I消去余裕幅))
 				{
 					i使用中フラグ = 0;
 					// Each path that clears the flag also lowers the shared used count, so a
@@ -114,7 +114,7 @@ namespace stg_unite
 				// Frame changes every 3 counts, so counts 0-2 give 0, 3-5 give 1, 6-8 give 0.
 				iコマ = (iカウンタ / 3) % 10 % 2;
 
-				if(GAME.en敵[iＥ番号].GetState() == 0)
+				if(GAME.en敵[iＥ番号].GetState() == GAME.IＥ状態＿通常)
 					iＧＨ = GAME.iＥ弾ＧＨ[GAME.ebtＥ弾タイプ[iタイプ].iＧＨ番号, iコマ];
 				else
 					iＧＨ = GAME.iＥＣ弾ＧＨ[GAME.ebtＥ弾タイプ[iタイプ].iＧＨ番号, iコマ];
@@ -122,7 +122,7 @@ namespace stg_unite
 				// Position is the centre, so the image is drawn shifted up-left by the draw half
 				// size.
 				DX.DrawGraph((int)dＸ - GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＸ,
-							 (int)dＹ - GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＹ, iＧＨ, 1);
+							 (int)dＹ - GAME.ebtＥ弾タイプ[iタイプ].iＨサイズＹ, iＧＨ, DX.TRUE);
 
 				i処理数++;
 			}

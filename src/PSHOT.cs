@@ -55,9 +55,9 @@ namespace stg_unite
             dＸ = dＰＸ;
             // The shot appears 32 pixels above the player and flies straight up at the type's
             // speed.
-            dＹ = dＰＹ - 32;
+            dＹ = dＰＹ - GAME.IＰＴＨサイズ;
             d速度Ｘ = 0;
-            d速度Ｙ = 0 - (GAME.pbtＰ弾タイプ[iタイプ].d速度);
+            d速度Ｙ = -GAME.pbtＰ弾タイプ[iタイプ].d速度;
             i耐久力 = GAME.pbtＰ弾タイプ[iタイプ].i耐久力;
             iカウンタ = 0;
 
@@ -83,10 +83,10 @@ namespace stg_unite
                 iカウンタ = iカウンタ + 1;
 
                 //  画面外判定
-                if (dＸ + GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＸ < -50 ||
-                    dＸ - GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＸ > 640 + 50 ||
-                    dＹ + GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＹ < -50 ||
-                    dＹ - GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＹ > 640 + 50)
+                if (dＸ + GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＸ < -GAME.I消去余裕幅 ||
+                    dＸ - GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＸ > 640 + GAME.I消去余裕幅 ||
+                    dＹ + GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＹ < -GAME.I消去余裕幅 ||
+                    dＹ - GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＹ > 640 + GAME.I消去余裕幅)
                 {
                     //  フラグをたたむ
                     i使用中フラグ = 0;
@@ -209,7 +209,7 @@ namespace stg_unite
                 DX.DrawGraph((int)dＸ - GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＸ,
                              (int)dＹ - GAME.pbtＰ弾タイプ[iタイプ].iＨサイズＹ,
                              GAME.iＰ弾ＧＨ[GAME.pbtＰ弾タイプ[iタイプ].iＧＨ番号, i模様],
-                             1);
+                             DX.TRUE);
 
                 //  処理したＰ弾の数を一つ足す
                 i処理数 = i処理数 + 1;
