@@ -94,7 +94,7 @@ namespace stg_unite
 
         //ダメージ
         public static int Iダメージ最大カウンタ = 20;
-        public static int IＤＭサイズＸ = IＥ移動タイプ最大数;
+        public static int IＤＭサイズＸ = 14;
         public static int IＤＭサイズＹ = 30;
         private const int Iダメージ最大数 = 20;
 
@@ -391,7 +391,7 @@ namespace stg_unite
 
         //テキスト
         private static ArrayList as文章 = new ArrayList();
-        private static String[] sテキストバッファ = new String[5];
+        private static String[] sテキストバッファ = new String[Sテキストバッファ高];
 
         //顔
         private static int iイベントキャラ;
@@ -501,7 +501,7 @@ namespace stg_unite
                 TitleInit();
                 int iタイトル終了値 = TitleMain();
                 iステージ数 = 1;
-                if(iタイトル終了値 == IＧＨ汎＿タイトル) {
+                if(iタイトル終了値 == 0) {
                     while(true) {
                         if(ActInit() == -1) {
                             b終了フラグ = true;
@@ -516,7 +516,7 @@ namespace stg_unite
                             break;
                         }
                     }
-                } else if(iタイトル終了値 == IＧＨ汎＿イベント窓) {
+                } else if(iタイトル終了値 == 1) {
                     NowLoading();
                     //キーコンフィグ
                     if(KeyConfigMain() == -1) break;
@@ -705,7 +705,7 @@ namespace stg_unite
                 if((iエッジ入力 & 4) != 0) {
                     i難易度++;
                     // Difficulty wraps around through 0–2 in both directions.
-                    if(i難易度 > 2) i難易度 = 0;
+                    if(i難易度 > I難易度数 - 1) i難易度 = 0;
                     seＳＥ.FlagOn(IＳＥ＿セレクト);
                 }
                 if((iエッジ入力 & kcキーコンフィグ.iキー[0]) != 0) {
@@ -1212,7 +1212,7 @@ namespace stg_unite
             }                               //ＸＬ，ＹＬ．．．低速移動速度の略  
 
             //ウインドウ内に収まっていれば移動させる
-            if(dＰＸ + dＸＬ - IＰＴＨサイズ > 0 && dＰＸ + dＸＬ + IＰＴＨサイズ < 600 && dＰＹ + dＹＬ - IＰＴＨサイズ > 0 && dＰＹ + dＹＬ + IＰＴＨサイズ < 600) {
+            if(dＰＸ + dＸＬ - IＰＴＨサイズ > 0 && dＰＸ + dＸＬ + IＰＴＨサイズ < I画面幅 && dＰＹ + dＹＬ - IＰＴＨサイズ > 0 && dＰＹ + dＹＬ + IＰＴＨサイズ < I画面高) {
                 dＰＸ += dＸＬ;
                 dＰＹ += dＹＬ;
             }
@@ -1399,9 +1399,9 @@ namespace stg_unite
                     }
                 }
             }
-            // A star is added only in odd seconds and only on counts divisible by Iキャプチャ可能ＨＰ (40),
-            // which gives counts 0 and 40, two stars per odd second.
-            if(i時間 % 2 == 1 && i時間カウンタ % Iキャプチャ可能ＨＰ == 0) {
+            // A star is added only in odd seconds and only on counts divisible by 40, which gives
+            // counts 0 and 40, two stars per odd second.
+            if(i時間 % 2 == 1 && i時間カウンタ % 40 == 0) {
                 StarAdd();
             }
         }
@@ -1758,9 +1758,9 @@ namespace stg_unite
             //バックバッファ初期化
             DX.ClearDrawScreen();
 
-            // The background scrolls by one pixel every I数値画像幅 frames of play, capped at the
-            // screen height. For example at 10 seconds and count 30 it is (600 + 30) / 15 = 42.
-            i背景移動 = ((i時間 * 60) + i時間カウンタ) / I数値画像幅;
+            // The background scrolls by one pixel every 15 frames of play, capped at the screen
+            // height. For example at 10 seconds and count 30 it is (600 + 30) / 15 = 42.
+            i背景移動 = ((i時間 * I最大時間カウンタ) + i時間カウンタ) / 15;
             if(i背景移動 > I画面高) i背景移動 = I画面高;
 
             DX.DrawGraph(IマップベースＸ, i背景移動 - I画面高, i背景ＧＨ[IＧＨ背＿宇宙], DX.FALSE);
@@ -1770,9 +1770,9 @@ namespace stg_unite
             //モーニング・ムーン
             if(!bボス戦フラグ) {
                 DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, 127);
-                // The moon's half-size grows by 170 pixels over I最大クリアカウンタ (120) seconds of play.
-                // For example at 60 seconds it is 85.
-                iデバッグガ移動量 = 170 * i時間 / I最大クリアカウンタ;
+                // The moon's half-size grows by 170 pixels over 120 seconds of play. For example at
+                // 60 seconds it is 85.
+                iデバッグガ移動量 = 170 * i時間 / 120;
                 DX.DrawExtendGraph(300 - iデバッグガ移動量, 50 - iデバッグガ移動量, 300 + iデバッグガ移動量, 50 + iデバッグガ移動量, i敵ＧＨ[8, 0], DX.TRUE);
                 DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
             }
@@ -1805,7 +1805,7 @@ namespace stg_unite
             }
 
             //(プレイヤー羽挟み：変化してはためく)
-            iデバッグガ移動量 = i時間カウンタ / I数値画像幅 % 2;
+            iデバッグガ移動量 = i時間カウンタ / 15 % 2;
 
             // While the player is invincible it is drawn at half alpha. The blend mode must be
             // reset after drawing, or everything drawn later stays translucent.
@@ -1866,11 +1866,11 @@ namespace stg_unite
 
             for(int i = 0; i < Iキャプチャ最大数; i++) {
                 if(cpキャプチャ[i].i使用中フラグ == 1) {
-                    // Gauge rows are spaced by Iキャプチャ可能ＨＰ (40) pixels per capture slot.
-                    DX.DrawString(I枠ベースＸ + 30, 260 + Iキャプチャ可能ＨＰ * i, etＥタイプ[en敵[cpキャプチャ[i].iＥ番号].GetMyType()].s名称, DX.GetColor(255, 255, 255));
+                    // Gauge rows are spaced by 40 pixels per capture slot.
+                    DX.DrawString(I枠ベースＸ + 30, 260 + 40 * i, etＥタイプ[en敵[cpキャプチャ[i].iＥ番号].GetMyType()].s名称, DX.GetColor(255, 255, 255));
                     // The enemy HP bar is as wide as the enemy's HP in pixels, so a capture with
                     // 40 HP draws a bar 40 pixels wide.
-                    DX.DrawRectGraph(I枠ベースＸ + 40, 280 + Iキャプチャ可能ＨＰ * i, 0, 0, en敵[cpキャプチャ[i].iＥ番号].GetHP(), 8, i汎用ＧＨ[IＧＨ汎＿ＥＨＰバー], 0, 0);
+                    DX.DrawRectGraph(I枠ベースＸ + 40, 280 + 40 * i, 0, 0, en敵[cpキャプチャ[i].iＥ番号].GetHP(), 8, i汎用ＧＨ[IＧＨ汎＿ＥＨＰバー], 0, 0);
                     iループ用現在値++;
                     if(iループ用Ｍａｘ == iループ用現在値) break;
                 }
@@ -1910,7 +1910,7 @@ namespace stg_unite
                 NumDraw(i時間, 310, 350, I秒桁数);
                 // The frame count 0–59 is rescaled to a two-digit fraction of a second. For
                 // example count 30 gives 30 × 99 / 60 = 49.
-                NumDraw(i時間カウンタ * 99 / 60, 400, 350, I秒以下桁数);
+                NumDraw(i時間カウンタ * 99 / I最大時間カウンタ, 400, 350, I秒以下桁数);
                 if(iクリアカウンタ >= I最大クリアカウンタ)
                     DX.DrawString(200, 405, "決定キーを押して下さい", DX.GetColor(255, 255, 255));
             } else if(iゲーム状態 == I状態＿ゲームオーバー) {
