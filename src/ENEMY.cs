@@ -171,7 +171,7 @@ namespace stg_unite
 						d = dＸ - GAME.etＥタイプ[iタイプ].i実ＨサイズＸ + DX.GetRand( GAME.etＥタイプ[iタイプ].i実ＨサイズＸ * 2 );
 						e = dＹ - GAME.etＥタイプ[iタイプ].i実ＨサイズＹ + DX.GetRand( GAME.etＥタイプ[iタイプ].i実ＨサイズＹ * 2 );
 
-						GAME.ExposionAdd( d, e, GAME.etＥタイプ[iタイプ].i爆発タイプ );
+						GAME.ExplosionAdd( d, e, GAME.etＥタイプ[iタイプ].i爆発タイプ );
 					}
 
 					if ( i爆発カウンタ > 360 )
@@ -681,7 +681,7 @@ namespace stg_unite
 				}
 				else // キャプチャ中
 				{
-					d = GAME.SerchEAngle( dＸ,dＹ );
+					d = GAME.SearchEAngle( dＸ,dＹ );
 				}
 				
 				ShotAdd( dＸ, dＹ, d );
@@ -701,7 +701,7 @@ namespace stg_unite
 				}
 				else // キャプチャ中
 				{
-					d = GAME.SerchEAngle( dＸ,dＹ );
+					d = GAME.SearchEAngle( dＸ,dＹ );
 				}
 
 				e = Math.PI / 12;
@@ -724,7 +724,7 @@ namespace stg_unite
 				}
 				else // キャプチャ中
 				{
-					d = GAME.SerchEAngle( dＸ,dＹ );
+					d = GAME.SearchEAngle( dＸ,dＹ );
 				}
 				
 				e = Math.PI / 6;
@@ -752,7 +752,7 @@ namespace stg_unite
 				}
 				else // キャプチャ中
 				{
-					d = GAME.SerchEAngle( dＸ,dＹ );
+					d = GAME.SearchEAngle( dＸ,dＹ );
 				}
 				
 				e = Math.PI * i弾幕カウンタ * 10 / 180;
@@ -785,7 +785,7 @@ namespace stg_unite
 					}
 					else // キャプチャ中
 					{
-						d = GAME.SerchEAngle( dＸ,dＹ );
+						d = GAME.SearchEAngle( dＸ,dＹ );
 					}
 				}
 				ShotAdd( dＸ, dＹ, d );
@@ -948,7 +948,7 @@ namespace stg_unite
 					}
 					else
 					{
-						GAME.ExposionAdd( dＸ, dＹ, GAME.etＥタイプ[iタイプ].i爆発タイプ );
+						GAME.ExplosionAdd( dＸ, dＹ, GAME.etＥタイプ[iタイプ].i爆発タイプ );
 
 						i使用中フラグ = 0; // 未使用にする
 						i使用数 = i使用数 - 1;

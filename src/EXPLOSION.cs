@@ -4,7 +4,7 @@ using DxLibDLL;
 namespace stg_unite
 {
 	/// <summary>
-	/// One pooled explosion piece. i使用中フラグ is 1 while the piece flies; ExposionAdd starts
+	/// One pooled explosion piece. i使用中フラグ is 1 while the piece flies; ExplosionAdd starts
 	/// I爆発単位数 of them at one point, each in a random direction, so they fly apart.
 	/// </summary>
 	class EXPLOSION

@@ -54,7 +54,7 @@ namespace stg_unite
         private const int IＰ最大無敵カウンタ = 60;
 
         //プレイヤー操作
-        private const double I低速移動減衰率 = 0.3;
+        private const double D低速移動減衰率 = 0.3;
 
         //敵タイプ
         public const int IＥタイプ最大数 = 17;
@@ -132,8 +132,8 @@ namespace stg_unite
         private const int I最大クリアカウンタ = 120;
 
         //テキスト
-        private const int Sテキストバッファ幅 = 25;
-        private const int Sテキストバッファ高 = 5;
+        private const int Iテキストバッファ幅 = 25;
+        private const int Iテキストバッファ高 = 5;
         private const int I文字表示時間 = 3;
         private const int I点滅時間 = 10;
 
@@ -391,7 +391,7 @@ namespace stg_unite
 
         //テキスト
         private static ArrayList as文章 = new ArrayList();
-        private static String[] sテキストバッファ = new String[Sテキストバッファ高];
+        private static String[] sテキストバッファ = new String[Iテキストバッファ高];
 
         //顔
         private static int iイベントキャラ;
@@ -402,7 +402,7 @@ namespace stg_unite
         //文字表示
         private static int i文字表示カウンタ;
         private static int i点滅カウンタ;
-        private static bool i点滅スイッチ;
+        private static bool b点滅スイッチ;
         private static int i描画カーソルＸ;
         private static int i描画カーソルＹ;
         private static int i参照行位置;
@@ -531,7 +531,7 @@ namespace stg_unite
 
         private static int GAMELoad()
         {
-            //今すぐロード中
+            //ロード中表示
             NowLoading();
 
             //画像読み込み
@@ -823,7 +823,7 @@ namespace stg_unite
 
                 //描画処理
                 //キーコンフィグ画面の描画
-                DrawKeyConfigInit();
+                DrawKeyConfigScreen();
 
                 //SEを再生
                 seＳＥ.Play();
@@ -837,7 +837,7 @@ namespace stg_unite
             return -1;
         }
 
-        private static void DrawKeyConfigInit()
+        private static void DrawKeyConfigScreen()
         {
             //バックバッファ初期化
             DX.ClearDrawScreen();
@@ -1022,7 +1022,7 @@ namespace stg_unite
                 as文章.Add("Cいいえ、もう一回、頑張ってみます！BE");
             }
 
-            for(int i = 0; i < Sテキストバッファ高; i++) {
+            for(int i = 0; i < Iテキストバッファ高; i++) {
                 sテキストバッファ[i] = string.Empty;
             }
 
@@ -1207,8 +1207,8 @@ namespace stg_unite
             //低速周期及び低速移動意思判定
             if((i入力 & kcキーコンフィグ.iキー[Iキー＿低速移動]) != 0) {
                 i低速フラグ = 1;
-                dＸＬ *= I低速移動減衰率;
-                dＹＬ *= I低速移動減衰率;
+                dＸＬ *= D低速移動減衰率;
+                dＹＬ *= D低速移動減衰率;
             }                               //ＸＬ，ＹＬ．．．低速移動速度の略  
 
             //ウインドウ内に収まっていれば移動させる
@@ -1306,7 +1306,7 @@ namespace stg_unite
 
         public static void RolePlay()                                        //ロール上の敵と、イベント呼び出し
         {
-            int Enemy番号 = 0;
+            int iＥ番号 = 0;
 
             // Several roll entries may share the same second and count, so this loops until the
             // next entry's time differs; entries must be sorted by time or later ones are never
@@ -1323,13 +1323,13 @@ namespace stg_unite
                     EventInit();
                     iゲーム状態 = I状態＿イベント;
                 } else {
-                    Enemy番号 = EnemyAdd(rlロール[iロールＩＤＸ].iＸ, rlロール[iロールＩＤＸ].iＹ, rlロール[iロールＩＤＸ].iタイプ);
+                    iＥ番号 = EnemyAdd(rlロール[iロールＩＤＸ].iＸ, rlロール[iロールＩＤＸ].iＹ, rlロール[iロールＩＤＸ].iタイプ);
 
                     //出す敵がボスならフラグにしとく
                     // A boss that finds no free slot is not added, like any other enemy.
-                    if(rlロール[iロールＩＤＸ].sイベント.IndexOf("ボス") != -1 && Enemy番号 < IＥ最大数) {
+                    if(rlロール[iロールＩＤＸ].sイベント.IndexOf("ボス") != -1 && iＥ番号 < IＥ最大数) {
                         bボス戦フラグ = true;
-                        iボス番号 = Enemy番号;
+                        iボス番号 = iＥ番号;
                     }
                 }
 
@@ -1478,44 +1478,44 @@ namespace stg_unite
 
         public static int EnemyAdd(int wiＸ, int wiＹ, int wiタイプ)                //敵追加
         {
-            int i空き葉号 = 0;
+            int i空き番号 = 0;
 
             //空いてる枝を探す
-            for(i空き葉号 = 0; i空き葉号 < IＥ最大数; i空き葉号++) {
-                if(en敵[i空き葉号].GetValidFlag() == 0) {
+            for(i空き番号 = 0; i空き番号 < IＥ最大数; i空き番号++) {
+                if(en敵[i空き番号].GetValidFlag() == 0) {
                     break;
                 }
             }
 
             //空いてる枝があったら枝を更新
-            if(i空き葉号 < IＥ最大数) {
-                en敵[i空き葉号].Init(wiＸ, wiＹ, wiタイプ, i空き葉号, i敵ＩＤ,dＰＸ,dＰＹ);
+            if(i空き番号 < IＥ最大数) {
+                en敵[i空き番号].Init(wiＸ, wiＹ, wiタイプ, i空き番号, i敵ＩＤ,dＰＸ,dＰＹ);
                 i敵使用数++;
                 i敵ＩＤ++;
             }
             // When no slot is free the return value is IＥ最大数, one past the end of the array, and
             // the enemy is not added.
-            return i空き葉号;
+            return i空き番号;
         }
 
         public static int CaptureAdd(int wiＥ番号)                                 //キャプチャー追加
         {
-            int i空き葉号 = 0;
+            int i空き番号 = 0;
 
             //空いてる枝を探す
-            for(i空き葉号 = 0; i空き葉号 < Iキャプチャ最大数; i空き葉号++) {
-                if(cpキャプチャ[i空き葉号].i使用中フラグ == 0) {
+            for(i空き番号 = 0; i空き番号 < Iキャプチャ最大数; i空き番号++) {
+                if(cpキャプチャ[i空き番号].i使用中フラグ == 0) {
                     break;
                 }
             }
 
             //空いてる枝があったら枝を更新
-            if(i空き葉号 < Iキャプチャ最大数) {
-                cpキャプチャ[i空き葉号].i使用中フラグ = 1;
-                cpキャプチャ[i空き葉号].iＥ番号 = wiＥ番号;
+            if(i空き番号 < Iキャプチャ最大数) {
+                cpキャプチャ[i空き番号].i使用中フラグ = 1;
+                cpキャプチャ[i空き番号].iＥ番号 = wiＥ番号;
                 iキャプチャ使用数++;
                 // Returns the capture slot, or −1 when all Iキャプチャ最大数 (8) are in use.
-                return i空き葉号;
+                return i空き番号;
             } else return -1;
         }
 
@@ -1529,23 +1529,23 @@ namespace stg_unite
             }
         }
 
-        public static void ExposionAdd(double wdＸ, double wdＹ, int wiタイプ)     //爆発追加
+        public static void ExplosionAdd(double wdＸ, double wdＹ, int wiタイプ)     //爆発追加
         {
-            int i空き葉号 = 0;
+            int i空き番号 = 0;
 
             // Each explosion takes up to I爆発単位数 (50) particle slots. When the pool is full, the
             // particles that do not fit are silently dropped.
             for(int i = 0; i < I爆発単位数; i++) {
                 //空いてる枝を探す
-                for(i空き葉号 = 0; i空き葉号 < I爆発最大数; i空き葉号++) {
-                    if(ex爆発[i空き葉号].GetValidFlag() == 0) {
+                for(i空き番号 = 0; i空き番号 < I爆発最大数; i空き番号++) {
+                    if(ex爆発[i空き番号].GetValidFlag() == 0) {
                         break;
                     }
                 }
 
                 //空いてる枝があったら枝を更新
-                if(i空き葉号 < I爆発最大数) {
-                    ex爆発[i空き葉号].Init(wdＸ, wdＹ, wiタイプ);
+                if(i空き番号 < I爆発最大数) {
+                    ex爆発[i空き番号].Init(wdＸ, wdＹ, wiタイプ);
                     i爆発使用数++;
                 }
             }
@@ -1553,18 +1553,18 @@ namespace stg_unite
 
         public static void PopAdd(int wiＸ, int wiＹ, string ws文字, int wi色)     //ダメ追加
         {
-            int i空き葉号 = 0;
+            int i空き番号 = 0;
 
             //空いてる枝を探して
-            for(i空き葉号 = 0; i空き葉号 < Iポップ最大数; i空き葉号++) {
-                if(poポップ[i空き葉号].GetValidFlag() == 0) {
+            for(i空き番号 = 0; i空き番号 < Iポップ最大数; i空き番号++) {
+                if(poポップ[i空き番号].GetValidFlag() == 0) {
                     break;
                 }
             }
 
             //空いてる枝があれば更新
-            if(i空き葉号 < Iポップ最大数) {
-                poポップ[i空き葉号].Init(wiＸ, wiＹ, ws文字, wi色);
+            if(i空き番号 < Iポップ最大数) {
+                poポップ[i空き番号].Init(wiＸ, wiＹ, ws文字, wi色);
                 iポップ使用数++;
             }
         }
@@ -1591,7 +1591,7 @@ namespace stg_unite
             }
         }
 
-        public static bool SerchECoordinate(double wd基準Ｘ, double wd基準Ｙ, ref double wdＸ, ref double wdＹ)                                                       //最も遠方にいる敵の座標を返す
+        public static bool SearchECoordinate(double wd基準Ｘ, double wd基準Ｙ, ref double wdＸ, ref double wdＹ)                                                       //最も遠方にいる敵の座標を返す
         {
             int iループ用Ｍａｘ = 0;
             int iループ用現在値 = 0;
@@ -1634,13 +1634,13 @@ namespace stg_unite
                 return false;
         }
 
-        public static double SerchEAngle(double wd基準Ｘ, double wd基準Ｙ)
+        public static double SearchEAngle(double wd基準Ｘ, double wd基準Ｙ)
         {
             double wd攻撃対象Ｘ = 0;
             double wd攻撃対象Ｙ = 0;
 
             //最も遠方な敵の座標を取得
-            if(SerchECoordinate(wd基準Ｘ, wd基準Ｙ, ref wd攻撃対象Ｘ, ref wd攻撃対象Ｙ)) {
+            if(SearchECoordinate(wd基準Ｘ, wd基準Ｙ, ref wd攻撃対象Ｘ, ref wd攻撃対象Ｙ)) {
                 //その敵までの角度を取得
                 return System.Math.Atan2(wd攻撃対象Ｙ - wd基準Ｙ, wd攻撃対象Ｘ - wd基準Ｘ);
             } else {
@@ -1664,7 +1664,7 @@ namespace stg_unite
                     // DX.GetRand(n) returns a value from 0 to n inclusive, so passing I爆発種類 - 1
                     // picks explosion type 0 or 1.
                     iランダム値 = DX.GetRand(I爆発種類 - 1);
-                    ExposionAdd(es弾[i].GetX(), es弾[i].GetY(), iランダム値);
+                    ExplosionAdd(es弾[i].GetX(), es弾[i].GetY(), iランダム値);
                 }
 
                 if(iループ用Ｍａｘ == iループ用現在値)
@@ -1679,7 +1679,7 @@ namespace stg_unite
                 // The boss slot is left alive when the screen is cleared. iボス番号 defaults to 0, so
                 // before a boss appears slot 0 is also spared.
                 if(i != iボス番号 && en敵[i].Delete(ref i敵使用数)) {
-                    ExposionAdd(en敵[i].GetX(), en敵[i].GetY(), etＥタイプ[en敵[i].GetMyType()].i爆発タイプ);
+                    ExplosionAdd(en敵[i].GetX(), en敵[i].GetY(), etＥタイプ[en敵[i].GetMyType()].i爆発タイプ);
                 }
 
                 if(iループ用Ｍａｘ == iループ用現在値)
@@ -1736,11 +1736,11 @@ namespace stg_unite
             i描画カーソルＸ = 0;
             // When the cursor moves past the last of the 5 rows, every row shifts up by one and
             // the bottom row is cleared, which scrolls the text.
-            if(i描画カーソルＹ >= Sテキストバッファ高) {
-                for(int i = 1; i < Sテキストバッファ高; i++) {
+            if(i描画カーソルＹ >= Iテキストバッファ高) {
+                for(int i = 1; i < Iテキストバッファ高; i++) {
                     sテキストバッファ[i - 1] = sテキストバッファ[i];
                 }
-                sテキストバッファ[Sテキストバッファ高-1] = String.Empty;
+                sテキストバッファ[Iテキストバッファ高-1] = String.Empty;
                 i描画カーソルＹ--;
             }
         }
@@ -1752,7 +1752,7 @@ namespace stg_unite
             int iループ用現在値 = 0;
 
             int iプレイヤー状態 = 0;
-            int iデバッグガ移動量 = 0;
+            int i変化量 = 0;
             int i背景移動 = 0;
 
             //バックバッファ初期化
@@ -1772,8 +1772,8 @@ namespace stg_unite
                 DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, 127);
                 // The moon's half-size grows by 170 pixels over 120 seconds of play. For example at
                 // 60 seconds it is 85.
-                iデバッグガ移動量 = 170 * i時間 / 120;
-                DX.DrawExtendGraph(300 - iデバッグガ移動量, 50 - iデバッグガ移動量, 300 + iデバッグガ移動量, 50 + iデバッグガ移動量, i敵ＧＨ[8, 0], DX.TRUE);
+                i変化量 = 170 * i時間 / 120;
+                DX.DrawExtendGraph(300 - i変化量, 50 - i変化量, 300 + i変化量, 50 + i変化量, i敵ＧＨ[8, 0], DX.TRUE);
                 DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
             }
             //敵描画
@@ -1805,17 +1805,17 @@ namespace stg_unite
             }
 
             //(プレイヤー羽挟み：変化してはためく)
-            iデバッグガ移動量 = i時間カウンタ / 15 % 2;
+            i変化量 = i時間カウンタ / 15 % 2;
 
             // While the player is invincible it is drawn at half alpha. The blend mode must be
             // reset after drawing, or everything drawn later stays translucent.
             if(bＰ無敵フラグ) DX.SetDrawBlendMode(DX.DX_BLENDMODE_ALPHA, 127);  //プレイヤー画像描画
-            DX.DrawGraph((int)(dＰＸ - IＰＴＨサイズ), (int)(dＰＹ - IＰＴＨサイズ), iプレイヤーＧＨ[iプレイヤー状態, iデバッグガ移動量], DX.TRUE);
+            DX.DrawGraph((int)(dＰＸ - IＰＴＨサイズ), (int)(dＰＹ - IＰＴＨサイズ), iプレイヤーＧＨ[iプレイヤー状態, i変化量], DX.TRUE);
             if(i低速フラグ == 1)
-                DX.DrawGraph((int)(dＰＸ - 4), (int)(dＰＹ - 4), iプレイヤーＧＨ[3, iデバッグガ移動量], DX.TRUE);
+                DX.DrawGraph((int)(dＰＸ - 4), (int)(dＰＹ - 4), iプレイヤーＧＨ[3, i変化量], DX.TRUE);
             if(bＰ無敵フラグ) DX.SetDrawBlendMode(DX.DX_BLENDMODE_NOBLEND, 0);
 
-            //ダメージ葉描画
+            //ダメージポップ描画
             iループ用Ｍａｘ = iポップ使用数;
             iループ用現在値 = 0;
 
@@ -1884,16 +1884,16 @@ namespace stg_unite
                     DX.DrawExtendGraph(I窓ベースＸ + 5, I窓ベースＹ + 20, I窓ベースＸ + 5 + 64, I窓ベースＹ + 20 + 64, iＰ表情ＧＨ[iイベントＣタイプ], DX.TRUE);
                 }
 
-                for(int i = 0; i < Sテキストバッファ高; i++) {
+                for(int i = 0; i < Iテキストバッファ高; i++) {
                     DX.DrawString(I窓ベースＸ + 75, I窓ベースＹ + 10 + i * 17, sテキストバッファ[i], DX.GetColor(255, 255, 255));
                 }
                 if(bキーウェイトフラグ) {
                     if(i点滅カウンタ > I点滅時間) {
                         i点滅カウンタ = 0;
-                        i点滅スイッチ = !i点滅スイッチ;
+                        b点滅スイッチ = !b点滅スイッチ;
                     }
                     i点滅カウンタ++;
-                    if(i点滅スイッチ) {
+                    if(b点滅スイッチ) {
                         DX.DrawString(I窓ベースＸ + 75 + i描画カーソルＸ * 17, I窓ベースＹ + 10 + i描画カーソルＹ * 17, "▼", DX.GetColor(255, 255, 255));
                     }
                 }

@@ -207,7 +207,7 @@ namespace stg_unite
                     i参照文字位置++;
                 } else if(i参照文字位置 == 0 && s文.StartsWith("C")) {
                     //窓を消して上から
-                    for(int i = 0; i < Sテキストバッファ高; i++) {
+                    for(int i = 0; i < Iテキストバッファ高; i++) {
                         sテキストバッファ[i] = string.Empty;
                     }
                     i描画カーソルＸ = 0;
@@ -233,7 +233,7 @@ namespace stg_unite
                     i参照文字位置 = 0;
                 } else {
                     //１文字表示
-                    if(i描画カーソルＸ >= Sテキストバッファ幅) Kaigyou();
+                    if(i描画カーソルＸ >= Iテキストバッファ幅) Kaigyou();
                     sテキストバッファ[i描画カーソルＹ] += s残り.Substring(0, 1);
                     i描画カーソルＸ++;
                     i参照文字位置++;

@@ -147,7 +147,7 @@ namespace stg_unite.Tests
             int used = Get<int>("i敵使用数");
             GAME.en敵[gone].Delete(ref used);
             Set("i敵使用数", used);
-            Assert.Equal(Math.PI / 2, GAME.SerchEAngle(300, 100), 6);
+            Assert.Equal(Math.PI / 2, GAME.SearchEAngle(300, 100), 6);
 
             // An enemy shot down in the frame a capture shot reaches it is not captured.
             Playing(1);
