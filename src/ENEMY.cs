@@ -156,8 +156,8 @@ namespace stg_unite
 
 		public void Move( ref int i処理数, ref int i使用数, double dＰＸ, double dＰＹ )
 		{
-			double d;
-			double e;
+			double d爆発Ｘ;
+			double d爆発Ｙ;
 
 			if ( i使用中フラグ == 1 )
 			{
@@ -168,10 +168,10 @@ namespace stg_unite
 					// passes 360, so a boss lingers about 6 seconds at 60 fps.
 					if ( i爆発カウンタ % 5 == 0 && i爆発カウンタ < 300 )
 					{
-						d = dＸ - GAME.etＥタイプ[iタイプ].i実ＨサイズＸ + DX.GetRand( GAME.etＥタイプ[iタイプ].i実ＨサイズＸ * 2 );
-						e = dＹ - GAME.etＥタイプ[iタイプ].i実ＨサイズＹ + DX.GetRand( GAME.etＥタイプ[iタイプ].i実ＨサイズＹ * 2 );
+						d爆発Ｘ = dＸ - GAME.etＥタイプ[iタイプ].i実ＨサイズＸ + DX.GetRand( GAME.etＥタイプ[iタイプ].i実ＨサイズＸ * 2 );
+						d爆発Ｙ = dＹ - GAME.etＥタイプ[iタイプ].i実ＨサイズＹ + DX.GetRand( GAME.etＥタイプ[iタイプ].i実ＨサイズＹ * 2 );
 
-						GAME.ExplosionAdd( d, e, GAME.etＥタイプ[iタイプ].i爆発タイプ );
+						GAME.ExplosionAdd( d爆発Ｘ, d爆発Ｙ, GAME.etＥタイプ[iタイプ].i爆発タイプ );
 					}
 
 					if ( i爆発カウンタ > 360 )
@@ -289,13 +289,13 @@ namespace stg_unite
 		
 		private void MoveType1( bool b初期化フラグ, double dＰＸ, double dＰＹ ) // ・形成時の自機方向へ直進
 		{
-			double d = 0;
+			double d角度 = 0;
 			
 			if ( b初期化フラグ == true )
 			{
-				d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
-				d速度Ｘ = Math.Cos( d ) * d速度;
-				d速度Ｙ = Math.Sin( d ) * d速度;
+				d角度 = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
+				d速度Ｘ = Math.Cos( d角度 ) * d速度;
+				d速度Ｙ = Math.Sin( d角度 ) * d速度;
 			}
 			else
 			{
@@ -370,11 +370,11 @@ namespace stg_unite
 		/// </summary>
 		private void MoveType5( bool b初期化フラグ, double dＰＸ, double dＰＹ ) // ・形成後自機狙い
 		{
-			double d = 0;
+			double d角度 = 0;
 
-			d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
-			d速度Ｘ = Math.Cos( d ) * d速度;
-			d速度Ｙ = Math.Sin( d ) * d速度;
+			d角度 = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
+			d速度Ｘ = Math.Cos( d角度 ) * d速度;
+			d速度Ｙ = Math.Sin( d角度 ) * d速度;
 
 			if ( b初期化フラグ == false )
 			{
@@ -549,12 +549,12 @@ namespace stg_unite
 
 		private void CaptureMove(double dＰＸ, double dＰＹ)
 		{
-			double d = 0;
+			double d角度 = 0;
 
-			d = Math.Atan2(dＰＹ - dＹ, dＰＸ - dＸ);
+			d角度 = Math.Atan2(dＰＹ - dＹ, dＰＸ - dＸ);
 			// Homing after capture runs at twice the pattern speed.
-			d速度Ｘ = Math.Cos(d) * d速度 * 2;
-			d速度Ｙ = Math.Sin(d) * d速度 * 2;
+			d速度Ｘ = Math.Cos(d角度) * d速度 * 2;
+			d速度Ｙ = Math.Sin(d角度) * d速度 * 2;
 			dＸ += d速度Ｘ;
 			dＹ += d速度Ｙ;
 		}
@@ -652,95 +652,95 @@ namespace stg_unite
 
 		private void ShotType0() // 直進単発
 		{
-			double d;
+			double d角度;
 
 			// Single-shot patterns fire once per cycle, on its last frame.
 			if ( i弾幕カウンタ == (GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ - 1) )
 			{
 				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
-					d = Math.PI / 2;
+					d角度 = Math.PI / 2;
 				}
 				else // キャプチャ中
 				{
-					d = -Math.PI / 2;
+					d角度 = -Math.PI / 2;
 				}
-				ShotAdd( dＸ, dＹ, d );
+				ShotAdd( dＸ, dＹ, d角度 );
 			}
 		}
 
 		private void ShotType1( double dＰＸ, double dＰＹ ) // 単発
 		{
-			double d;
+			double d角度;
 
 			if ( i弾幕カウンタ == (GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ - 1) )
 			{
 				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
-					d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
+					d角度 = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
 				else // キャプチャ中
 				{
-					d = GAME.SearchEAngle( dＸ,dＹ );
+					d角度 = GAME.SearchEAngle( dＸ,dＹ );
 				}
 				
-				ShotAdd( dＸ, dＹ, d );
+				ShotAdd( dＸ, dＹ, d角度 );
 			}
 		}
 
 		private void ShotType2( double dＰＸ, double dＰＹ ) // 拡散小単発
 		{
-			double d;
-			double e;
+			double d角度;
+			double d角度差;
 
 			if ( i弾幕カウンタ == (GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ - 1) )
 			{
 				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
-					d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
+					d角度 = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
 				else // キャプチャ中
 				{
-					d = GAME.SearchEAngle( dＸ,dＹ );
+					d角度 = GAME.SearchEAngle( dＸ,dＹ );
 				}
 
-				e = Math.PI / 12;
-				ShotAdd( dＸ, dＹ, d - e );
-				ShotAdd( dＸ, dＹ, d );
-				ShotAdd( dＸ, dＹ, d + e );
+				d角度差 = Math.PI / 12;
+				ShotAdd( dＸ, dＹ, d角度 - d角度差 );
+				ShotAdd( dＸ, dＹ, d角度 );
+				ShotAdd( dＸ, dＹ, d角度 + d角度差 );
 			}
 		}
 		
 		private void ShotType3( double dＰＸ, double dＰＹ ) // 拡散大単発
 		{
-			double d;
-			double e;
+			double d角度;
+			double d角度差;
 			
 			if ( i弾幕カウンタ == (GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ - 1) )
 			{
 				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
-					d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
+					d角度 = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
 				else // キャプチャ中
 				{
-					d = GAME.SearchEAngle( dＸ,dＹ );
+					d角度 = GAME.SearchEAngle( dＸ,dＹ );
 				}
 				
-				e = Math.PI / 6;
+				d角度差 = Math.PI / 6;
 
 				// Twelve bullets 30° apart form a full ring starting at the aim angle.
 				for ( int i = 0; i < 12; i++ )
 				{
-					ShotAdd( dＸ, dＹ, d + i * e );
+					ShotAdd( dＸ, dＹ, d角度 + i * d角度差 );
 				}
 			}
 		}
 		
 		private void ShotType4( double dＰＸ, double dＰＹ ) // 拡散小連射
 		{
-			double d;
-			double e;
+			double d角度;
+			double d回転角度;
 
 			// One shot every 3 frames up to frame 71 gives 24 shots. Each shot is turned 30°
 			// further than the last, so the spray sweeps round.
@@ -748,21 +748,21 @@ namespace stg_unite
 			{
 				if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 				{
-					d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
+					d角度 = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
 				else // キャプチャ中
 				{
-					d = GAME.SearchEAngle( dＸ,dＹ );
+					d角度 = GAME.SearchEAngle( dＸ,dＹ );
 				}
 				
-				e = Math.PI * i弾幕カウンタ * 10 / 180;
-				ShotAdd( dＸ, dＹ, d + e );
+				d回転角度 = Math.PI * i弾幕カウンタ * 10 / 180;
+				ShotAdd( dＸ, dＹ, d角度 + d回転角度 );
 			}
 		}
 
 		private void ShotType5( double dＰＸ, double dＰＹ ) // 単発連射
 		{
-			double d;
+			double d角度;
 
 			if ( i弾幕カウンタ % 2 == 0 && ( (i弾幕カウンタ >= 0 && i弾幕カウンタ <= 60) || (i弾幕カウンタ >= 120 && i弾幕カウンタ <= 180) ) )
 			{
@@ -770,34 +770,34 @@ namespace stg_unite
 				{
 					if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 					{
-						d = Math.PI / 2;
+						d角度 = Math.PI / 2;
 					}
 					else // キャプチャ中
 					{
-						d = -Math.PI / 2;
+						d角度 = -Math.PI / 2;
 					}
 				}
 				else
 				{
 					if ( i状態 == GAME.IＥ状態＿通常 ) // 戦闘中
 					{
-						d = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
+						d角度 = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 					}
 					else // キャプチャ中
 					{
-						d = GAME.SearchEAngle( dＸ,dＹ );
+						d角度 = GAME.SearchEAngle( dＸ,dＹ );
 					}
 				}
-				ShotAdd( dＸ, dＹ, d );
+				ShotAdd( dＸ, dＹ, d角度 );
 			}
 		}
 		
 		private void ShotType6( double dＰＸ, double dＰＹ ) // ドーナツ
 		{
-			double d = 0;
-			double e = 0;
-			double f = 0;
-			double g;
+			double d発射Ｘ = 0;
+			double d発射Ｙ = 0;
+			double d角度 = 0;
+			double d弾速度;
 
 			// Every 60 frames, 36 bullets are spawned at 10° steps on the sprite radius. In the
 			// first third of the cycle they converge on the centre. In the second third they all
@@ -807,34 +807,34 @@ namespace stg_unite
 			{
 				for ( int i = 0; i < 36; i++ )
 				{
-					f = Math.PI * i * 10/ 180;
-					d = dＸ + GAME.etＥタイプ[iタイプ].i実半径 * Math.Cos( f );
-					e = dＹ + GAME.etＥタイプ[iタイプ].i実半径 * Math.Sin( f );
+					d角度 = Math.PI * i * 10/ 180;
+					d発射Ｘ = dＸ + GAME.etＥタイプ[iタイプ].i実半径 * Math.Cos( d角度 );
+					d発射Ｙ = dＹ + GAME.etＥタイプ[iタイプ].i実半径 * Math.Sin( d角度 );
 
 					if ( i弾幕カウンタ < GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ / 3 ) // 円から中心に
 					{
-						f = Math.Atan2( dＹ-e, dＸ-d );
-						ShotAdd( d, e, f );
+						d角度 = Math.Atan2( dＹ-d発射Ｙ, dＸ-d発射Ｘ );
+						ShotAdd( d発射Ｘ, d発射Ｙ, d角度 );
 					}
 					else if ( i弾幕カウンタ < GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ * 2 / 3 )
 					{
-						f = Math.Atan2( dＰＹ-dＹ, dＰＸ-dＸ );
-						ShotAdd( d, e, f );
+						d角度 = Math.Atan2( dＰＹ-dＹ, dＰＸ-dＸ );
+						ShotAdd( d発射Ｘ, d発射Ｙ, d角度 );
 					}
 					else
 					{
-						f = Math.Atan2( dＰＹ-dＹ, dＰＸ-dＸ );
+						d角度 = Math.Atan2( dＰＹ-dＹ, dＰＸ-dＸ );
 						
 						if ( i > 17 )
 						{
 							// For i from 18 to 35 the speed factor is 1 + sin(π(i-18)/18). It runs
 							// from 1 up to 2 at i = 27 and back toward 1.
-							g = GAME.estＥ弾幕タイプ[i弾幕タイプ].d速度 * ( 1 + Math.Sin( Math.PI * (i - 18) / 18 ) );
-							ShotAdd( d, e, f, g );
+							d弾速度 = GAME.estＥ弾幕タイプ[i弾幕タイプ].d速度 * ( 1 + Math.Sin( Math.PI * (i - 18) / 18 ) );
+							ShotAdd( d発射Ｘ, d発射Ｙ, d角度, d弾速度 );
 						}
 						else
 						{
-							ShotAdd( d, e, f );
+							ShotAdd( d発射Ｘ, d発射Ｙ, d角度 );
 						}
 					}
 				}
@@ -843,11 +843,11 @@ namespace stg_unite
 		
 		private void ShotType7() // 渦 
 		{
-			double d;
-			double e;
-			double f;
-			double g;
-			int h = 0;
+			double d発射Ｘ;
+			double d発射Ｙ;
+			double d角度;
+			double d回転角度;
+			int i回転方向 = 0;
 
 			// The vortex fires every 3 frames in the first 60 of each 120 frames. Its spin
 			// direction flips halfway through the cycle.
@@ -855,59 +855,59 @@ namespace stg_unite
 			{
 				if ( i弾幕カウンタ < GAME.estＥ弾幕タイプ[i弾幕タイプ].i最大カウンタ / 2 )
 				{
-					h = 1;
+					i回転方向 = 1;
 				}
 				else
 				{
-					h = -1;
+					i回転方向 = -1;
 				}
 
-				g = Math.PI * h * i弾幕カウンタ / 180;
+				d回転角度 = Math.PI * i回転方向 * i弾幕カウンタ / 180;
 
 				// Fifteen bullets 10° apart span a 150° arc, each fired outward from its point on
 				// the radius.
 				for ( int i = 0; i < 15; i++ )
 				{
-					f = Math.PI * h * i * 10/ 180 + g;
-					d = dＸ + GAME.etＥタイプ[iタイプ].i実半径 * Math.Cos( f );
-					e = dＹ + GAME.etＥタイプ[iタイプ].i実半径 * Math.Sin( f );
+					d角度 = Math.PI * i回転方向 * i * 10/ 180 + d回転角度;
+					d発射Ｘ = dＸ + GAME.etＥタイプ[iタイプ].i実半径 * Math.Cos( d角度 );
+					d発射Ｙ = dＹ + GAME.etＥタイプ[iタイプ].i実半径 * Math.Sin( d角度 );
 
-					ShotAdd( d, e, f );
+					ShotAdd( d発射Ｘ, d発射Ｙ, d角度 );
 				}
 			}
 		}
 
 		private void ShotType8( double dＰＸ, double dＰＹ ) // 乱射
 		{
-			double d;
-			double e;
-			double f;
-			int g = 0;
+			double d発射Ｘ;
+			double d発射Ｙ;
+			double d角度;
+			int i左右 = 0;
 
 			if ( i弾幕カウンタ % 2 == 0 )
 			{
 				// The emitter circle shifts to the other side every 50 frames.
 				if ( i弾幕カウンタ / 50 % 2 == 0 )
 				{
-					g = 1;
+					i左右 = 1;
 				}
 				else
 				{
-					g = -1;
+					i左右 = -1;
 				}
 
-				f = Math.PI * i弾幕カウンタ * 7.2 / 180;
-				d = dＸ - g * GAME.etＥタイプ[iタイプ].i実半径 / 2 + g * Math.Cos( f ) * GAME.etＥタイプ[iタイプ].i実半径 / 2;
-				e = dＹ + Math.Sin( f ) * GAME.etＥタイプ[iタイプ].i実半径 / 2;
+				d角度 = Math.PI * i弾幕カウンタ * 7.2 / 180;
+				d発射Ｘ = dＸ - i左右 * GAME.etＥタイプ[iタイプ].i実半径 / 2 + i左右 * Math.Cos( d角度 ) * GAME.etＥタイプ[iタイプ].i実半径 / 2;
+				d発射Ｙ = dＹ + Math.Sin( d角度 ) * GAME.etＥタイプ[iタイプ].i実半径 / 2;
 				
 				// In alternate 100-frame blocks bullets are aimed at the player. Otherwise they
 				// fly out along the circle's phase angle.
 				if ( i弾幕カウンタ / 100 % 2 == 0 ) // 100 * i->左右交互に狙い打ち
 				{
-					f = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
+					d角度 = Math.Atan2( dＰＹ - dＹ, dＰＸ - dＸ );
 				}
 
-				ShotAdd( d, e, f );
+				ShotAdd( d発射Ｘ, d発射Ｙ, d角度 );
 			}
 		}
 
@@ -1019,7 +1019,7 @@ namespace stg_unite
 
 		public void Draw( ref int i処理数 )
 		{
-			int i;
+			int iコマ;
 
 			if ( i使用中フラグ == 1 )
 			{
@@ -1029,10 +1029,10 @@ namespace stg_unite
 				}
 
 				// The animation frame advances every 30 ticks of the global timer.
-				i = GAME.i時間カウンタ / 30;
+				iコマ = GAME.i時間カウンタ / 30;
 
 				DX.DrawGraph( (int)(dＸ - GAME.etＥタイプ[iタイプ].iＨサイズＸ), (int)(dＹ - GAME.etＥタイプ[iタイプ].iＨサイズＹ), 
-					GAME.i敵ＧＨ[iＧＨ番号, i], DX.TRUE );
+					GAME.i敵ＧＨ[iＧＨ番号, iコマ], DX.TRUE );
 
 				// The blend mode is reset so the half-transparent flash does not leak into later
 				// draws.
