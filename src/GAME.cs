@@ -672,7 +672,7 @@ namespace stg_unite
                 i現在時刻 = DX.GetNowCount();
 
                 //１秒ごとにＦＰＳ更新
-                if(!(i現在時刻 - iＦＰＳ計測時刻 < 1000)) {
+                if(i現在時刻 - iＦＰＳ計測時刻 >= 1000) {
                     iＦＰＳ = iＦＰＳカウンタ;
                     iＦＰＳカウンタ = 0;
                     iＦＰＳ計測時刻 = i現在時刻;
@@ -775,7 +775,7 @@ namespace stg_unite
                 i現在時刻 = DX.GetNowCount();
 
                 //１秒ごとにＦＰＳ更新
-                if(!(i現在時刻 - iＦＰＳ計測時刻 < 1000)) {
+                if(i現在時刻 - iＦＰＳ計測時刻 >= 1000) {
                     iＦＰＳ = iＦＰＳカウンタ;
                     iＦＰＳカウンタ = 0;
                     iＦＰＳ計測時刻 = i現在時刻;
@@ -1636,13 +1636,13 @@ namespace stg_unite
 
         public static double SearchEAngle(double wd基準Ｘ, double wd基準Ｙ)
         {
-            double wd攻撃対象Ｘ = 0;
-            double wd攻撃対象Ｙ = 0;
+            double d攻撃対象Ｘ = 0;
+            double d攻撃対象Ｙ = 0;
 
             //最も遠方な敵の座標を取得
-            if(SearchECoordinate(wd基準Ｘ, wd基準Ｙ, ref wd攻撃対象Ｘ, ref wd攻撃対象Ｙ)) {
+            if(SearchECoordinate(wd基準Ｘ, wd基準Ｙ, ref d攻撃対象Ｘ, ref d攻撃対象Ｙ)) {
                 //その敵までの角度を取得
-                return System.Math.Atan2(wd攻撃対象Ｙ - wd基準Ｙ, wd攻撃対象Ｘ - wd基準Ｘ);
+                return System.Math.Atan2(d攻撃対象Ｙ - wd基準Ｙ, d攻撃対象Ｘ - wd基準Ｘ);
             } else {
                 //真上向け
                 return -System.Math.PI / 2;
