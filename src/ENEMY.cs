@@ -131,25 +131,25 @@ namespace stg_unite
 			MovePattern(true, dＰＸ, dＰＹ);
 		}
 
-		private void MovePattern( bool 初期化フラグ, double dＰＸ, double dＰＹ ) // 各移動パターン
+		private void MovePattern( bool b初期化フラグ, double dＰＸ, double dＰＹ ) // 各移動パターン
 		{
 			switch ( i移動タイプ )
 			{
-				case 0: MoveType0( 初期化フラグ ); break;
-				case 1: MoveType1( 初期化フラグ, dＰＸ, dＰＹ ); break;
-				case 2: MoveType2( 初期化フラグ ); break;
-				case 3: MoveType3( 初期化フラグ ); break;
-				case 4: MoveType4( 初期化フラグ ); break;
-				case 5: MoveType5( 初期化フラグ, dＰＸ, dＰＹ ); break;
-				case 6: MoveType6( 初期化フラグ ); break;
-				case 7: MoveType7( 初期化フラグ ); break;
-				case 8: MoveType8( 初期化フラグ, dＰＸ, dＰＹ ); break;
-				case 9: MoveType9( 初期化フラグ ); break;
-				case 10: MoveType10( 初期化フラグ ); break;
-				case 11: MoveType11( 初期化フラグ ); break;
-				case 12: MoveType12( 初期化フラグ ); break;
-				case 13: MoveType13( 初期化フラグ ); break;
-				// 初期化フラグ:true/初期化する false/移動する
+				case 0: MoveType0( b初期化フラグ ); break;
+				case 1: MoveType1( b初期化フラグ, dＰＸ, dＰＹ ); break;
+				case 2: MoveType2( b初期化フラグ ); break;
+				case 3: MoveType3( b初期化フラグ ); break;
+				case 4: MoveType4( b初期化フラグ ); break;
+				case 5: MoveType5( b初期化フラグ, dＰＸ, dＰＹ ); break;
+				case 6: MoveType6( b初期化フラグ ); break;
+				case 7: MoveType7( b初期化フラグ ); break;
+				case 8: MoveType8( b初期化フラグ, dＰＸ, dＰＹ ); break;
+				case 9: MoveType9( b初期化フラグ ); break;
+				case 10: MoveType10( b初期化フラグ ); break;
+				case 11: MoveType11( b初期化フラグ ); break;
+				case 12: MoveType12( b初期化フラグ ); break;
+				case 13: MoveType13( b初期化フラグ ); break;
+				// b初期化フラグ:true/初期化する false/移動する
 				default: break;
 			}
 		}

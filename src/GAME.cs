@@ -1409,7 +1409,7 @@ namespace stg_unite
         public static void PBulletAdd(int iＰ選択弾タイプ)                          //プレイヤー弾追加
         {
             int i空き番号;
-            int iジョイ;
+            int i発射数;
             double d出力Ｘ;
             double d出力Ｙ;
             bool bＥＮ使用フラグ = false;
@@ -1420,14 +1420,14 @@ namespace stg_unite
                 && iＰＥＮ > pbtＰ弾タイプ[iＰ選択弾タイプ].iエネルギー) {
 
                 if(iＰ選択弾タイプ == IＰ弾＿レーザー) {
-                    iジョイ = 2;
+                    i発射数 = 2;
                 } else {
-                    iジョイ = 1;
+                    i発射数 = 1;
                 }
 
                 // A laser fires two bullets, one on each side of the player at ±IＰＴＨサイズ. Every
                 // other type fires one bullet at the player's centre.
-                for(int i = 0; i < iジョイ; i++) {
+                for(int i = 0; i < i発射数; i++) {
                     //レーザーの場合出力を調整
                     if(iＰ選択弾タイプ == IＰ弾＿レーザー) {
                         if(i == 0) {
